@@ -11,6 +11,9 @@ namespace WCFBidirectionalConnection.Interfaces.Datastructures
     /// </summary>
     public class SerializableDictionary<TKey, TValue>: Dictionary<TKey, TValue>, IXmlSerializable
     {
+        private static readonly XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
+        private static readonly XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
+
         public XmlSchema GetSchema()
         {
             return null;
@@ -18,8 +21,6 @@ namespace WCFBidirectionalConnection.Interfaces.Datastructures
 
         public void ReadXml(XmlReader reader)
         {
-            var keySerializer = new XmlSerializer(typeof(TKey));
-            var valueSerializer = new XmlSerializer(typeof(TValue));
             var isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement();
             if (isEmpty)
@@ -36,8 +37,6 @@ namespace WCFBidirectionalConnection.Interfaces.Datastructures
 
         public void WriteXml(XmlWriter writer)
         {
-            var keySerializer = new XmlSerializer(typeof(TKey));
-            var valueSerializer = new XmlSerializer(typeof(TValue));
             foreach (var pair in this)
             {
                 writer.WriteStartElement("item");
