@@ -51,9 +51,10 @@ namespace Plugin.SEM.XTUIInteroperability.Tests
         public void GroupXmlGivesBackPresetsUnderTheirKeys()
         {
             milling.HighVoltage = 30000;
-            var readBack = PresetsGroup.DeserializeFromXml(Group().SerializeToXml());
+            var group = Group();
+            var readBack = PresetsGroup.DeserializeFromXml(group.SerializeToXml());
 
-            Assert.Equal(Group().Presets.Keys, readBack.Presets.Keys);
+            Assert.Equal(group.Presets.Keys, readBack.Presets.Keys);
             Assert.Equal(30000, readBack.Presets["Milling#Ion#2"].HighVoltage);
             Assert.Equal("Imaging", readBack.Presets["Imaging#Ion#3"].UseCaseName);
             Assert.Empty(PresetsGroup.DeserializeFromXml(new PresetsGroup().SerializeToXml()).Presets);
